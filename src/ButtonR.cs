@@ -62,6 +62,7 @@ public class ButtonR : MonoBehaviour {
             if (Vector3.Distance(ActiveCar.transform.position, WayPoints[i].transform.position) < DistToWayPoint)
             {
                 TakedWayPoint = WayPoints[i];
+                DistToWayPoint = Vector3.Distance(ActiveCar.transform.position, WayPoints[i].transform.position);
             }
         }
 
