@@ -40,6 +40,8 @@ public class CarInterface : MonoBehaviour {
 
     void OnGUI()
     {
-
+        //Position and lap at the top left (the R button is at the top right)
+        GUI.Box(new Rect(Screen.width / 100, Screen.height / 100, Screen.width / 4, Screen.height / 9), CurrentPositionText + ": " + CurrentPosition, Style);
+        GUI.Box(new Rect(Screen.width / 100, Screen.height / 8, Screen.width / 4, Screen.height / 9), CurrentCircleText + ": " + CurrentCircle, Style);
     }
 }

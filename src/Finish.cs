@@ -199,6 +199,13 @@ public class Finish : MonoBehaviour {
 				}
             }
         }
+
+		//Место игрока: 1 и ещё одно за каждую машину с большим кругом или ближе к финишу на том же круге
+		CurrentNamOfCar = 1;
+		if (CircleOfCar_2 > CircleOfCar_1 || CircleOfCar_2 == CircleOfCar_1 && DistForCar_2 < DistForCar_1) CurrentNamOfCar++;
+		if (CircleOfCar_3 > CircleOfCar_1 || CircleOfCar_3 == CircleOfCar_1 && DistForCar_3 < DistForCar_1) CurrentNamOfCar++;
+		if (CircleOfCar_4 > CircleOfCar_1 || CircleOfCar_4 == CircleOfCar_1 && DistForCar_4 < DistForCar_1) CurrentNamOfCar++;
+		if (CircleOfCar_5 > CircleOfCar_1 || CircleOfCar_5 == CircleOfCar_1 && DistForCar_5 < DistForCar_1) CurrentNamOfCar++;
     }
 
 

@@ -171,6 +171,22 @@ public class GameTests
     }
 
     [Fact]
+    public void HudShowsPlaceAndLapAndOpponentsAheadPutThePlayerDown()
+    {
+        Engine.Load(1);
+        Do("wait 0.1");
+        Assert.EndsWith("ПОЗИЦІЯ: 1 | КРУГ: 0", Program.Screen());
+        Do("move Enemy_5 0 0 50", "wait 0.02");
+        Assert.EndsWith("ПОЗИЦІЯ: 2 | КРУГ: 0", Program.Screen());
+        Do("move Enemy_5 -8 0 0", "wait 0.02");
+        Assert.EndsWith("ПОЗИЦІЯ: 1 | КРУГ: 0", Program.Screen());
+        Do("move Enemy_2 0 0 100", "wait 0.02", "move Enemy_2 4 0 0", "wait 0.02");
+        Assert.EndsWith("ПОЗИЦІЯ: 2 | КРУГ: 0", Program.Screen());
+        Do("wait 10", "move Car_1 0 0 100", "wait 0.02");
+        Assert.EndsWith("ПОЗИЦІЯ: 1 | КРУГ: 1", Program.Screen());
+    }
+
+    [Fact]
     public void MoneyCarsAndTakenCarOutliveThePlayer()
     {
         PlayerPrefs.SetInt("SavedCountOfMoney", 1500);
