@@ -36,18 +36,15 @@ namespace UnityEngine
                 behaviour.Started = true;
                 Call(behaviour, "Start");
             }
-            foreach (var behaviour in Live())
-                Call(behaviour, "Update");
+            CallAll("Update");
             bool click = GUI.Click != null;
             GUI.Drawn.Clear();
-            foreach (var behaviour in Live())
-                Call(behaviour, "OnGUI");
+            CallAll("OnGUI");
             if (click)
             {
                 GUI.Click = null;
                 GUI.Drawn.Clear();
-                foreach (var behaviour in Live())
-                    Call(behaviour, "OnGUI");
+                CallAll("OnGUI");
             }
             Input.Key = null;
             if (LevelToLoad is int level)
@@ -57,6 +54,12 @@ namespace UnityEngine
         // The enabled behaviours of active objects, checked as each is reached.
         static IEnumerable<MonoBehaviour> Live() =>
             GameObject.All.Where(o => o.activeSelf).SelectMany(o => o.Components).OfType<MonoBehaviour>().Where(b => b.enabled);
+
+        static void CallAll(string method)
+        {
+            foreach (var behaviour in Live())
+                Call(behaviour, method);
+        }
 
         // The scripts' methods are private: called by name, as Unity does.
         static void Call(MonoBehaviour behaviour, string method) =>
