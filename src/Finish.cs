@@ -136,26 +136,26 @@ public class Finish : MonoBehaviour {
 		{
 			if (DistForCar_1 <=10f )
             {
-				// A lap counts only once the car's timer has run out; each lap then blocks further
-				// counting at the line for five seconds, so one pass is not counted twice.
-				if (CircleOfCar_1 <= 1 && timerWiteForNexCircleOfCar_1 <= 0)
+				// A lap counts only once the car's timer has run out; each lap then blocks the line
+				// for five seconds, so one pass is not counted twice or taken as the finish.
+				if (CircleOfCar_1 < 1 && timerWiteForNexCircleOfCar_1 <= 0)
 				{
 					CircleOfCar_1 +=1;
 					timerWiteForNexCircleOfCar_1 = 5f;
 				}
-				else if (CircleOfCar_1 == 1)
+				else if (CircleOfCar_1 == 1 && timerWiteForNexCircleOfCar_1 <= 0)
 				{
 					GameWin = true;
 				}
             }
 			if (DistForCar_2 <=10f)
             {
-				if (CircleOfCar_2 <= 1 && timerWiteForNexCircleOfCar_2 <= 0)
+				if (CircleOfCar_2 < 1 && timerWiteForNexCircleOfCar_2 <= 0)
 				{
 					CircleOfCar_2 +=1;
 					timerWiteForNexCircleOfCar_2 = 5f;
 				}
-				else if (CircleOfCar_2 == 1)
+				else if (CircleOfCar_2 == 1 && timerWiteForNexCircleOfCar_2 <= 0)
 				{
 					// Any opponent reaching its finish condition ends the race as a loss, even if
 					// the player has already won in the same frame.
@@ -164,36 +164,36 @@ public class Finish : MonoBehaviour {
             }
 			if (DistForCar_3 <= 10f)
 			{
-				if (CircleOfCar_3 <= 1 && timerWiteForNexCircleOfCar_3 <= 0)
+				if (CircleOfCar_3 < 1 && timerWiteForNexCircleOfCar_3 <= 0)
 				{
 					CircleOfCar_3 +=1;
 					timerWiteForNexCircleOfCar_3 = 5f;
 				}
-				else if (CircleOfCar_3 == 1)
+				else if (CircleOfCar_3 == 1 && timerWiteForNexCircleOfCar_3 <= 0)
 				{
 					GameOver = true;
 				}
             }
 			if (DistForCar_4 <= 10f)
 			{
-				if (CircleOfCar_4 <= 1 && timerWiteForNexCircleOfCar_4 <= 0)
+				if (CircleOfCar_4 < 1 && timerWiteForNexCircleOfCar_4 <= 0)
 				{
 					CircleOfCar_4 +=1;
 					timerWiteForNexCircleOfCar_4 = 5f;
 				}
-				else if (CircleOfCar_4 == 1)
+				else if (CircleOfCar_4 == 1 && timerWiteForNexCircleOfCar_4 <= 0)
 				{
 					GameOver = true;
 				}
             }
 			if (DistForCar_5 <= 10f)
 			{
-				if (CircleOfCar_5 <= 1  && timerWiteForNexCircleOfCar_5 <= 0)
+				if (CircleOfCar_5 < 1  && timerWiteForNexCircleOfCar_5 <= 0)
 				{
 					CircleOfCar_5 +=1;
 					timerWiteForNexCircleOfCar_5 = 5f;
 				}
-				else if (CircleOfCar_5 == 1)
+				else if (CircleOfCar_5 == 1 && timerWiteForNexCircleOfCar_5 <= 0)
 				{
 					GameOver = true;
 				}

@@ -233,7 +233,7 @@ public class Menu : MonoBehaviour {
 		if (Window == 1)
 		{
 			//Если сдвиг картинки меньше 60 , тогда к ней прибавляется значение , для резройства камер!
-			if (MyCamera.GetComponent<Camera>().fieldOfView < 60)
+			if (MyCamera.GetComponent<Camera>().fieldOfView < 60 && Event.current.type == EventType.Repaint)
 			{
 				MyCamera.GetComponent<Camera>().fieldOfView += 25 * Time.deltaTime;
 			}
@@ -266,7 +266,7 @@ public class Menu : MonoBehaviour {
 		if (Window == 2)
 		{
 			//То же самое что было с меню , для резройства 
-			if (MyCamera.GetComponent<Camera>().fieldOfView < 60)
+			if (MyCamera.GetComponent<Camera>().fieldOfView < 60 && Event.current.type == EventType.Repaint)
 			{
 				MyCamera.GetComponent<Camera>().fieldOfView += 25 * Time.deltaTime;
 			}
@@ -275,7 +275,11 @@ public class Menu : MonoBehaviour {
 			GUI.Box(new Rect ((Screen.width / 3), (Screen.height / 2.9f), (Screen.width / 2.5f), (Screen.height / 6)), RandomChoise, Box_Style);
 
 			//Timer
-			TimeStartOfMap -= Time.deltaTime;
+			//OnGUI идёт несколько раз за кадр, время отнимаем только при отрисовке
+			if (Event.current.type == EventType.Repaint)
+			{
+				TimeStartOfMap -= Time.deltaTime;
+			}
 
 			//Выбор мапы путем Рандома
 			int RandomMap = Random.Range (1, 3);
@@ -298,7 +302,7 @@ public class Menu : MonoBehaviour {
 			}
 
 			//И так , если сдвиг картинки больше 40 , тогда - вычитаем 
-			if (MyCamera.GetComponent<Camera>().fieldOfView > 40)
+			if (MyCamera.GetComponent<Camera>().fieldOfView > 40 && Event.current.type == EventType.Repaint)
 			{
 				MyCamera.GetComponent<Camera>().fieldOfView -= 25 * Time.deltaTime;
 			}

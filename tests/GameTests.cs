@@ -133,14 +133,16 @@ public class GameTests
     }
 
     [Fact]
-    public void TakenCarWinsAtTheLineOnlyAfterItsTenSecondsAndOkayPaysOnTheMenu()
+    public void TakenCarCountsALapAfterItsTenSecondsAndWinsAtTheLineAgainAndOkayPaysOnTheMenu()
     {
         PlayerPrefs.SetInt("TakenCar", 2);
         PlayerPrefs.SetInt("SavedCountOfMoney", 300);
         Engine.Load(2);
         Do("move Car_1 0 0 100", "move Car_2 0 0 100", "wait 9.9");
-        Assert.DoesNotContain("ВАШ ВИГРАШ", Program.Screen());
+        Assert.EndsWith("КРУГ: 0", Program.Screen());
         Do("wait 0.2");
+        Assert.StartsWith("[level 2] R | ПОЗИЦІЯ: 1 | КРУГ: 1", Program.Screen());
+        Do("move Car_2 0 0 0", "wait 5", "move Car_2 0 0 100", "wait 0.04");
         Assert.StartsWith("[level 2] BlackRound | ВАШ ВИГРАШ: 1500 | УРА-А-А! ВИ ПЕРЕМОЖЕЦЬ! | ДОБРЕ | ПЕРЕГРАТИ", Program.Screen());
         Assert.Equal(0, Time.timeScale);
         Do("click ДОБРЕ", "wait 0.02");
@@ -148,10 +150,12 @@ public class GameTests
     }
 
     [Fact]
-    public void OpponentFirstAtTheLineLosesAndRestartReloadsTheTrack()
+    public void OpponentFirstAtTheLineAgainLosesAndRestartReloadsTheTrack()
     {
         Engine.Load(3);
         Do("move Enemy_4 0 0 100", "wait 0.1");
+        Assert.DoesNotContain("ВАШ ВИГРАШ", Program.Screen());
+        Do("move Enemy_4 8 0 0", "wait 5", "move Enemy_4 0 0 100", "wait 0.04");
         Assert.StartsWith("[level 3] BlackRound | ВАШ ВИГРАШ: 150 | НАЖАЛЬ, ВИ ПРОГРАЛИ ЦЮ ГОНКУ | ДОБРЕ | ПЕРЕГРАТИ", Program.Screen());
         Do("click ПЕРЕГРАТИ", "wait 0.1");
         Assert.Equal(3, Engine.Level);

@@ -26,8 +26,8 @@ namespace UnityEngine
             BuildLevel(level);
         }
 
-        // One frame: Start once before the first Update, then Update, then OnGUI; a frame with a
-        // click calls OnGUI for the click first and then again to draw, as Unity does.
+        // One frame: Start once before the first Update, then Update, then OnGUI for each event, as
+        // Unity does: layout, the click if there is one, then repaint.
         public static void Frame()
         {
             Time.deltaTime = Step * Time.timeScale;
@@ -37,15 +37,12 @@ namespace UnityEngine
                 Call(behaviour, "Start");
             }
             CallAll("Update");
-            bool click = GUI.Click != null;
             GUI.Drawn.Clear();
-            CallAll("OnGUI");
-            if (click)
-            {
-                GUI.Click = null;
-                GUI.Drawn.Clear();
-                CallAll("OnGUI");
-            }
+            OnGUI(EventType.Layout);
+            if (GUI.Click != null)
+                OnGUI(EventType.MouseUp);
+            GUI.Click = null;
+            OnGUI(EventType.Repaint);
             Input.Key = null;
             if (LevelToLoad is int level)
                 Load(level);
@@ -59,6 +56,12 @@ namespace UnityEngine
         {
             foreach (var behaviour in Live())
                 Call(behaviour, method);
+        }
+
+        static void OnGUI(EventType type)
+        {
+            Event.current.type = type;
+            CallAll("OnGUI");
         }
 
         // The scripts' methods are private: called by name, as Unity does.
