@@ -65,11 +65,8 @@ public class ChoiceOfMap : MonoBehaviour {
         }
 
 
-        //That button off if user on described window
-        bool OnChoiceOfMap = true;
-
         //On choice map button
-        if (MenuScript.Window == 1 & MenuScript.enabled == OnChoiceOfMap)
+        if (MenuScript.Window == 1 & MenuScript.enabled)
         {
             // Shown only while the menu is enabled on its window 1; disabling the menu here hides
             // this button from the next frame on.

@@ -205,15 +205,12 @@ public class Menu : MonoBehaviour {
 
 	void OnGUI()
     {
-		//Переменная для булевух машин , дальшн
-		bool True = true;
-
 		//Если оба бул пункта истины , тогда идет вывод окончания покупки
-		if (TimerForTheseTextes > 0 & TrueInBy == True)
+		if (TimerForTheseTextes > 0 & TrueInBy)
 		{
 			GUI.Box(new Rect((Screen.width / 3.25f), (Screen.height / 1.15f), (Screen.width / 2.6f), (Screen.height / 9)), ByingName, Box_Style);
 		}
-		if (TimerForTheseTextes > 0 & ByProblems == True)
+		if (TimerForTheseTextes > 0 & ByProblems)
 		{
 			GUI.Box(new Rect((Screen.width / 3.25f), (Screen.height / 1.15f), (Screen.width / 2.6f), (Screen.height / 9)), FalseInBying, Box_Style);
 		}
