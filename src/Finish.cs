@@ -227,18 +227,18 @@ public class Finish : MonoBehaviour {
 				Application.LoadLevel (0);
 				// The prize is added only when a button is pressed, and it goes onto whatever
 				// total is saved. For example, 300 saved plus 1500 for a win gives 1800.
-				int GetInt = PlayerPrefs.GetInt ("SavedCountOfMoney");
-				GetInt += IfGameWin;
-				PlayerPrefs.SetInt ("SavedCountOfMoney", GetInt);
+				int SavedMoney = PlayerPrefs.GetInt ("SavedCountOfMoney");
+				SavedMoney += IfGameWin;
+				PlayerPrefs.SetInt ("SavedCountOfMoney", SavedMoney);
 			}
 			if (GUI.Button(new Rect((Screen.width / 3.5f), (Screen.height / 1.9f), (Screen.width / 4), (Screen.height / 9)), RestartName, Button))
 			{
 				// CurrentMap is the scene index to reload. It defaults to 1, so it must be set in
 				// the scene for any other track.
 				Application.LoadLevel (CurrentMap);
-				int GetInt = PlayerPrefs.GetInt ("SavedCountOfMoney");
-				GetInt += IfGameWin;
-				PlayerPrefs.SetInt ("SavedCountOfMoney", GetInt);
+				int SavedMoney = PlayerPrefs.GetInt ("SavedCountOfMoney");
+				SavedMoney += IfGameWin;
+				PlayerPrefs.SetInt ("SavedCountOfMoney", SavedMoney);
 			}
 		}
 
@@ -255,16 +255,16 @@ public class Finish : MonoBehaviour {
 			if (GUI.Button(new Rect((Screen.width / 1.87f), (Screen.height / 1.9f), (Screen.width / 4), (Screen.height / 9)), GoodName, Button))
 			{
 				Application.LoadLevel (0);
-				int GetInt = PlayerPrefs.GetInt ("SavedCountOfMoney");
-				GetInt += IfGameOver;
-				PlayerPrefs.SetInt ("SavedCountOfMoney", GetInt);
+				int SavedMoney = PlayerPrefs.GetInt ("SavedCountOfMoney");
+				SavedMoney += IfGameOver;
+				PlayerPrefs.SetInt ("SavedCountOfMoney", SavedMoney);
 			}
 			if (GUI.Button(new Rect((Screen.width / 3.5f), (Screen.height / 1.9f), (Screen.width / 4), (Screen.height / 9)), RestartName, Button))
 			{
 				Application.LoadLevel (CurrentMap);
-				int GetInt = PlayerPrefs.GetInt ("SavedCountOfMoney");
-				GetInt += IfGameOver;
-				PlayerPrefs.SetInt ("SavedCountOfMoney", GetInt);
+				int SavedMoney = PlayerPrefs.GetInt ("SavedCountOfMoney");
+				SavedMoney += IfGameOver;
+				PlayerPrefs.SetInt ("SavedCountOfMoney", SavedMoney);
 			}
 		}
     }
